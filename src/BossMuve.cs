@@ -41,7 +41,6 @@ public class BossMuve : MonoBehaviour
         // The counter is per frame, not per second, so the spawn rate depends on frame rate.
         cont++;
         if (cont>= 100){
-            cont = 0;
         // Weights for the spawn: Ini1 5 in 10, Ini2 3 in 10, Ini3 2 in 10. Random.Range with ints
         // excludes the upper bound, so the default case is never reached.
         alea = Random.Range(0,10);
@@ -61,7 +60,6 @@ public class BossMuve : MonoBehaviour
         }
         }
 
-        // This block never runs, because the spawn block above already set cont back to 0.
         if (cont >= 100){
             cont = 0;
         // The 0.5 and 0.8660254 factors are sin 30° and sin 60°. They pair with the rotation
@@ -142,13 +140,13 @@ public class BossMuve : MonoBehaviour
             alea4 = Random.Range(0,6);
         switch (alea4)
         {
-            case 0: BossRB.velocity = new Vector2(+Vel, +Vel); transform.rotation = Quaternion.Euler(0, 0, -45); break;
-            case 1: BossRB.velocity = new Vector2(+Vel, -Vel); transform.rotation = Quaternion.Euler(0, 0, 45); break;
-            case 2: BossRB.velocity = new Vector2(+Vel, 0.5f*Vel); transform.rotation = Quaternion.Euler(0, 0, -30); break;
-            case 3: BossRB.velocity = new Vector2(+Vel, -0.5f*Vel); transform.rotation = Quaternion.Euler(0, 0, 30); break;
-            case 4: BossRB.velocity = new Vector2(+Vel, 0.8660254f*Vel); transform.rotation = Quaternion.Euler(0, 0, -60); break;
-            case 5: BossRB.velocity = new Vector2(+Vel, -0.8660254f*Vel); transform.rotation = Quaternion.Euler(0, 0, 60); break;
-            default: BossRB.velocity = new Vector2(+Vel, +Vel); transform.rotation = Quaternion.Euler(0, 0, -45); break;
+            case 0: BossRB.velocity = new Vector2(+Vel, +Vel); transform.rotation = Quaternion.Euler(0, 0, 45); break;
+            case 1: BossRB.velocity = new Vector2(+Vel, -Vel); transform.rotation = Quaternion.Euler(0, 0, -45); break;
+            case 2: BossRB.velocity = new Vector2(+Vel, 0.5f*Vel); transform.rotation = Quaternion.Euler(0, 0, 30); break;
+            case 3: BossRB.velocity = new Vector2(+Vel, -0.5f*Vel); transform.rotation = Quaternion.Euler(0, 0, -30); break;
+            case 4: BossRB.velocity = new Vector2(+Vel, 0.8660254f*Vel); transform.rotation = Quaternion.Euler(0, 0, 60); break;
+            case 5: BossRB.velocity = new Vector2(+Vel, -0.8660254f*Vel); transform.rotation = Quaternion.Euler(0, 0, -60); break;
+            default: BossRB.velocity = new Vector2(+Vel, +Vel); transform.rotation = Quaternion.Euler(0, 0, 45); break;
         }
         }
         if (collision.gameObject.CompareTag ("Cima")){

@@ -202,33 +202,33 @@ public class MuveViaoIni : MonoBehaviour
 
                 case 0:
                     IniRB.velocity = new Vector2(Vel, Vel);
-                    transform.rotation = Quaternion.Euler(0, 0, -45);
+                    transform.rotation = Quaternion.Euler(0, 0, 45);
                     break;
                 case 1:
                     IniRB.velocity = new Vector2(Vel, -Vel);
-                    transform.rotation = Quaternion.Euler(0, 0, 45);
+                    transform.rotation = Quaternion.Euler(0, 0, -45);
                     break;
 
                 case 2:
                     IniRB.velocity = new Vector2(Vel, 0.5f * Vel);
-                    transform.rotation = Quaternion.Euler(0, 0, -30);
+                    transform.rotation = Quaternion.Euler(0, 0, 30);
                     break;
                 case 3:
                     IniRB.velocity = new Vector2(Vel, -0.5f * Vel);
-                    transform.rotation = Quaternion.Euler(0, 0, 30);
+                    transform.rotation = Quaternion.Euler(0, 0, -30);
                     break;
                 case 4:
                     IniRB.velocity = new Vector2(Vel, 0.8660254f * Vel);
-                    transform.rotation = Quaternion.Euler(0, 0, -60);
+                    transform.rotation = Quaternion.Euler(0, 0, 60);
                     break;
                 case 5:
                     IniRB.velocity = new Vector2(Vel, -0.8660254f * Vel);
-                    transform.rotation = Quaternion.Euler(0, 0, 60);
+                    transform.rotation = Quaternion.Euler(0, 0, -60);
 
                     break;
                 default:
                     IniRB.velocity = new Vector2(Vel, Vel);
-                    transform.rotation = Quaternion.Euler(0, 0, -45);
+                    transform.rotation = Quaternion.Euler(0, 0, 45);
                     break;
             }
 

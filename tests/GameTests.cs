@@ -58,12 +58,24 @@ public class GameTests
     }
 
     [Fact]
+    public void UnknownCommandsKeysAndButtonsChangeNothing()
+    {
+        Open("Start");
+        int frame = Engine.frame;
+        foreach (var command in new[] { "jump", "D Q 3", "click Fire", "click StartGame", "slide 0.5", "wait x" })
+            Assert.NotNull(Host.Run(command));
+        Assert.Equal(frame, Engine.frame);
+        Assert.Equal("Start", Engine.scene);
+    }
+
+    [Fact]
     public void MenuShowsOptionsQuitsAndStarts()
     {
         Open("Menu");
         var panel = Find("Menu").GetComponent<menu>().OptionsPanel;
         Do("click ShowOptions");
         Assert.True(panel.activeSelf);
+        Assert.Contains("\nOptionsPanel [Untagged] (0.00, 0.00) rot 0 1/1 active\n", Host.Screen());
         Do("click BackToMenu");
         Assert.False(panel.activeSelf);
         Do("click QuitGame");

@@ -42,6 +42,7 @@ public static class Host
         int count = 1;
         var names = words;
         if (int.TryParse(words[^1], out int n) && n >= 0) { count = n; names = words[..^1]; }
+        if (names.Length == 0) return "unknown command: " + line;
         var keys = new KeyCode[names.Length];
         for (int i = 0; i < names.Length; i++)
             if (!char.IsLetter(names[i][0]) || !Enum.TryParse(names[i], out keys[i])) return "unknown key or command: " + names[i];

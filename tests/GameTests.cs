@@ -62,7 +62,7 @@ public class GameTests
     {
         Open("Start");
         int frame = Engine.frame;
-        foreach (var command in new[] { "jump", "D Q 3", "click Fire", "click StartGame", "slide 0.5", "wait x" })
+        foreach (var command in new[] { "jump", "3", "D Q 3", "click Fire", "click StartGame", "slide 0.5", "wait x" })
             Assert.NotNull(Host.Run(command));
         Assert.Equal(frame, Engine.frame);
         Assert.Equal("Start", Engine.scene);

@@ -47,7 +47,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, W, A, S, D, N, M, UpArrow, DownArrow, LeftArrow, RightArrow, Keypad2, Keypad4, Keypad6, Keypad8,
+        W, A, S, D, N, M, UpArrow, DownArrow, LeftArrow, RightArrow, Keypad2, Keypad4, Keypad6, Keypad8,
         KeypadMinus, KeypadPlus, Minus, Equals, Escape, Mouse0, Mouse1
     }
 

@@ -24,9 +24,9 @@ public static class Host
                 return null;
             case "click":
                 if (words.Length != 2 || !Buttons.Contains(words[1])) return "unknown button: " + string.Join(" ", words.Skip(1));
-                var button = Scripts().FirstOrDefault(s => s.GetType().GetMethod(words[1]) != null);
-                if (button == null) return "no " + words[1] + " button in this scene";
-                button.GetType().GetMethod(words[1]).Invoke(button, null);
+                var button = Scripts().Select(s => (script: s, method: s.GetType().GetMethod(words[1]))).FirstOrDefault(b => b.method != null);
+                if (button.method == null) return "no " + words[1] + " button in this scene";
+                button.method.Invoke(button.script, null);
                 Engine.Step();
                 return null;
             case "slide":

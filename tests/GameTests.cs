@@ -39,6 +39,10 @@ public class GameTests
 
     static bool Gone(Object o) => o == null;
 
+    /// <summary>Whether an enemy stands where the spawner is.</summary>
+    static bool SpawnedAt(GameObject spawner) => Engine.objects.Any(g => g.name.StartsWith("Ini")
+        && g.transform.position.x == spawner.transform.position.x && g.transform.position.y == spawner.transform.position.y);
+
     /// <summary>An enemy at `start` above the ship takes one shot with the player's number at `number`.</summary>
     static dynamic Shoot(string prefab, int start, int number, string key)
     {
@@ -254,8 +258,7 @@ public class GameTests
         Do("wait 98");
         Assert.DoesNotContain(Engine.objects, g => g.name.EndsWith("(Clone)"));
         Do("wait 1");
-        var at = spawner.transform.position;
-        Assert.Contains(Engine.objects, g => g.name.StartsWith("Ini") && g.transform.position.x == at.x && g.transform.position.y == at.y);
+        Assert.True(SpawnedAt(spawner));
         spawner.transform.position = new Vector3(-6.5f, 4.2f, 0);
         Do("wait 1");
         Assert.True(spawner.GetComponent<Rigidbody2D>().velocity.x > 0);
@@ -270,8 +273,7 @@ public class GameTests
         Open("Game");
         var boss = Find("Boss");
         Do("wait 99");
-        var at = boss.transform.position;
-        Assert.Contains(Engine.objects, g => g.name.StartsWith("Ini") && g.transform.position.x == at.x && g.transform.position.y == at.y);
+        Assert.True(SpawnedAt(boss));
         var life = Find("Player").GetComponent<PlayerLife>();
         Do("N");
         Assert.Equal("Anima3DI", boss.GetComponent<Animator>().state);

@@ -30,12 +30,12 @@ namespace UnityEngine
 
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
         {
-            var pair = (System.Math.Min(layer1, layer2), System.Math.Max(layer1, layer2));
-            if (ignore) ignored.Add(pair); else ignored.Remove(pair);
+            if (ignore) ignored.Add(Pair(layer1, layer2)); else ignored.Remove(Pair(layer1, layer2));
         }
 
-        internal static bool Ignores(int layer1, int layer2) =>
-            ignored.Contains((System.Math.Min(layer1, layer2), System.Math.Max(layer1, layer2)));
+        internal static bool Ignores(int layer1, int layer2) => ignored.Contains(Pair(layer1, layer2));
+
+        static (int, int) Pair(int layer1, int layer2) => (System.Math.Min(layer1, layer2), System.Math.Max(layer1, layer2));
     }
 
     public class Animator : Component
